@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Key : MonoBehaviour
+{
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.gameObject.tag == "Player") //Colidindo com o player
+        {
+            collision.GetComponent<PlayerController>().key++;
+            Destroy(gameObject);
+        }
+    }
+
+}
