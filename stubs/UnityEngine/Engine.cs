@@ -195,16 +195,19 @@ namespace UnityEngine
             {
                 return false;
             }
-            bool trigger = message.StartsWith("OnTrigger");
-            foreach (var script in c.a.components.OfType<MonoBehaviour>().ToList())
-            {
-                Call(script, message, trigger ? colliderB : new Collision2D { gameObject = c.b });
-            }
-            foreach (var script in c.b.components.OfType<MonoBehaviour>().ToList())
-            {
-                Call(script, message, trigger ? colliderA : new Collision2D { gameObject = c.a });
-            }
+            Deliver(c.a, message, colliderB);
+            Deliver(c.b, message, colliderA);
             return true;
+        }
+
+        // A trigger message hands over the other's collider, a collision message a Collision2D with the other object.
+        static void Deliver(GameObject to, string message, Collider2D other)
+        {
+            object argument = message.StartsWith("OnTrigger") ? other : new Collision2D { gameObject = other.gameObject };
+            foreach (var script in to.components.OfType<MonoBehaviour>().ToList())
+            {
+                Call(script, message, argument);
+            }
         }
 
         // Unity calls the scripts' private methods by name.
