@@ -33,7 +33,7 @@ public static class Game
             case "jump":
             case "attack":
                 Input.buttonsDown.Add(word(0) == "jump" ? "Jump" : "Fire1");
-                Frames(1, 0);
+                Frames(2, 0);
                 break;
             case "touch":
                 Engine.Touch(Get(word(1)), Get(word(2)));

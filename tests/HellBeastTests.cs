@@ -40,6 +40,7 @@ public class HellBeastTests
         Run("wait 201");
         Assert.Equal((true, 10, 15f, "Attack2"), (anim.bools["isSicko"], beast.speed, beast.projectileSpeed, anim.state));
         Assert.Equal(new Vector2(15, 0), Get<Rigidbody2D>("FireBall(Clone)").velocity);
+        Assert.True(Get<AudioSource>("HellBeast").time > 3);
         Run("wait 75");
         Assert.Equal("Burn2", anim.state);
     }

@@ -36,6 +36,10 @@ public class PlayerTests
         player.transform.position = new Vector3(0, 0, 0);
         Run("wait 1");
         Assert.False(anim.bools["isJump"]);
+        Input.buttonsDown.Add("Jump");
+        Engine.Step(0);
+        Run("wait 1");
+        Assert.Equal(10f, body.velocity.y);
     }
 
     [Fact]
@@ -87,6 +91,11 @@ public class PlayerTests
         Level();
         Run("touch Player Sword", "attack");
         Assert.True(Get<AudioSource>("Player").isPlaying);
+        Assert.Equal("Attack", Get<Animator>("Player").state);
+        Get<Animator>("Player").Play("Idle");
+        Input.buttonsDown.Add("Fire1");
+        Engine.Step(0);
+        Run("wait 1");
         Assert.Equal("Attack", Get<Animator>("Player").state);
     }
 

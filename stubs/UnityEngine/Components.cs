@@ -35,7 +35,9 @@ namespace UnityEngine
 
         public bool isPlaying;
 
-        public void Play() => isPlaying = true;
+        public float time;
+
+        public void Play() => (isPlaying, time) = (true, 0);
 
         public void Stop() => isPlaying = false;
     }

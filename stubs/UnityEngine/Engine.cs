@@ -75,17 +75,25 @@ namespace UnityEngine
             builder(index);
         }
 
-        public static void Step()
+        // A slow frame runs several physics steps, a fast one none.
+        public static void Step(int physicsSteps = 1)
         {
             Time.time += Time.deltaTime;
             Send("Start");
-            Send("FixedUpdate");
-            foreach (var body in objects.Where(o => o.alive).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
+            for (int i = 0; i < physicsSteps; i++)
             {
-                body.transform.position = body.transform.position + (Vector3)(body.velocity * Time.deltaTime);
+                Send("FixedUpdate");
+                foreach (var body in objects.Where(o => o.alive).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
+                {
+                    body.transform.position = body.transform.position + (Vector3)(body.velocity * Time.deltaTime);
+                }
+                SendContacts();
             }
-            SendContacts();
             Send("Update");
+            foreach (var source in objects.SelectMany(o => o.components.OfType<AudioSource>()).Where(s => s.isPlaying))
+            {
+                source.time += Time.deltaTime;
+            }
             foreach (var due in routines.Where(r => r.at <= Time.time).ToList())
             {
                 routines.Remove(due);

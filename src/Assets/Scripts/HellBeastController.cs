@@ -69,7 +69,7 @@ public class HellBeastController : MonoBehaviour
             enabled = false;
         }
 
-        if (life <= 20 && life >= 1)
+        if (life <= 20 && life >= 1 && SickoMode == false)
         {
             audioSource.Play();
             SickoMode = true;

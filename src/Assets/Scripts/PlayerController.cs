@@ -23,6 +23,10 @@ public class PlayerController : MonoBehaviour
 
     private bool isGrounded;
 
+    private bool jumpDown;
+
+    private bool attackDown;
+
     public int life = 3;
 
     private float timer; //Contador de tempo
@@ -91,6 +95,8 @@ public class PlayerController : MonoBehaviour
     void Update()
     {
         moveX = Input.GetAxisRaw("Horizontal"); //horizontal
+        jumpDown |= Input.GetButtonDown("Jump");
+        attackDown |= Input.GetButtonDown("Fire1");
 
         //PEGAR VARIAVEL
         textlife.text = life.ToString();
@@ -136,6 +142,7 @@ public class PlayerController : MonoBehaviour
 
             Attack();
         }
+        attackDown = false;
 
         if (armor == 1)
         {
@@ -147,8 +154,9 @@ public class PlayerController : MonoBehaviour
         {
             addJumps = 1;
 
-            if (Input.GetButtonDown("Jump"))
+            if (jumpDown)
             {
+                jumpDown = false;
                 Jump();
                 return;
             }
@@ -156,12 +164,13 @@ public class PlayerController : MonoBehaviour
 
         else
         {
-            if (Input.GetButtonDown("Jump") && addJumps > 0)
+            if (jumpDown && addJumps > 0)
             {
                 addJumps--;;
                 Jump();
             }
         }
+        jumpDown = false;
 
  
 
@@ -206,7 +215,7 @@ public class PlayerController : MonoBehaviour
 
     void Attack()
     {
-        if (Input.GetButtonDown("Fire1"))
+        if (attackDown)
         {
             
                 audioSource.Play();
