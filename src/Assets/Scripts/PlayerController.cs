@@ -166,7 +166,7 @@ public class PlayerController : MonoBehaviour
         {
             if (jumpDown && addJumps > 0)
             {
-                addJumps--;;
+                addJumps--;
                 Jump();
             }
         }
