@@ -42,7 +42,7 @@ public class GhostController : MonoBehaviour
             range.SetActive(false);
             trigger.SetActive(false);
         }
-        if (anim.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Attack"))
+        if (anim.GetCurrentAnimatorStateInfo(0).IsName("Attack"))
         {
             return;
         }
