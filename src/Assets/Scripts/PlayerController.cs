@@ -293,16 +293,13 @@ public class PlayerController : MonoBehaviour
     }
 
     //Piscar na cor atribuida
-    private System.Collections.IEnumerator FlashPlayer()
+    private IEnumerator FlashPlayer()
     {
-        {
-            playerRenderer.color = flashColor; // Troca por cor
+        playerRenderer.color = flashColor; // Troca por cor
 
-            yield return new WaitForSeconds(flashDuration); // Tempo de duração
+        yield return new WaitForSeconds(flashDuration); // Tempo de duração
 
-            playerRenderer.color = originalColor; // Volta para a cor
-
-        }
+        playerRenderer.color = originalColor; // Volta para a cor
     }
 
     void checkGroundedStatus()
